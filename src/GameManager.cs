@@ -50,6 +50,7 @@ public class GameManager : MonoBehaviour {
     
 	static GameManager _instance;
 	public bool calloncepurchase = false;
+	GUIManager gui { get { return GetComponent<GUIManager>(); } }
 	/// <summary>
 	/// Only the first instance survives. Later copies, such as the one each reloaded scene brings
 	/// along, destroy themselves before touching any state, so fields set earlier (score,

@@ -36,7 +36,7 @@ public class InGameController : MonoBehaviour {
 		if(enemycount < totalenemycount){
 			// Integer Random.Range excludes 75, so spawns land 65 to 74 ahead; none appear past
 			// EndPoint.
-			Vector3 v = new Vector3(0, 0, SeltavexWeltaraFightingController.SharedInstance.transform.position.z+Random.Range(65, 75));
+			Vector3 v = new Vector3(0, 0, SeltavexWeltaraController.SharedInstance.transform.position.z+Random.Range(65, 75));
 			if(v.z < CameraFolllow.SharedInstance.EndPoint.transform.position.z){
 				Instantiate(enemy, v, enemy.transform.rotation);
 			}

@@ -317,7 +317,8 @@ namespace UnityEngine
         TEXT_LOSEBET,
         TEXT_YOULOSE,
         TEXT_YOUWIN,
-        TEXT_CREDITSTEXT
+        TEXT_CREDITSTEXT,
+        TEXT_QUADAREX
     }
 
     /// <summary>
