@@ -206,6 +206,7 @@ public class GameManager : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(3f);
 		GameStates.SetCurrent_State_TO (GAME_STATE.MAIN_MENU);
+		callonce=false;
 		
 	}
 	
@@ -216,6 +217,11 @@ public class GameManager : MonoBehaviour {
 	{
 		if (Time.time - StartTime >= sec)
 			GameStates.SetCurrent_State_TO(state);
+	}
+	
+	// The back key (Escape in Unity) is read once a frame, so one press acts once.
+	void Update(){
+		isBackKeyPressed = Input.GetKeyDown(KeyCode.Escape);
 	}
 	
 	public void SetGameData()
@@ -632,6 +638,7 @@ public class GameManager : MonoBehaviour {
 			Application.LoadLevel("MainMenu");
 			MySound.playSound(SOUND_CLIP.BUTTON_CLICK, this.transform, false);
 			GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+			callonce=false;
 		}
 
 		if(gui.Button(304f,386f,363f,79,IMAGE_TYPE.BTN_SETTINGS_NORMAL,IMAGE_TYPE.BTN_SETTINGS_ACTIVE)){
@@ -639,6 +646,7 @@ public class GameManager : MonoBehaviour {
 			Time.timeScale = 1f;
 			MySound.playSound(SOUND_CLIP.BUTTON_CLICK, this.transform, false);
 			GameStates.SetCurrent_State_TO(GAME_STATE.SETTINGS);
+			callonce=false;
 			
 		}
 		
@@ -646,6 +654,7 @@ public class GameManager : MonoBehaviour {
 			Time.timeScale = 1f;
 			MySound.playSound(SOUND_CLIP.BUTTON_CLICK, this.transform, false);
 			GameStates.SetCurrent_State_TO(GAME_STATE.HELP);
+			callonce=false;
 		}
 	}
 	
@@ -697,6 +706,7 @@ public class GameManager : MonoBehaviour {
 			calloncead=false;
 			Application.LoadLevel ("MainMenu");
 			GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
+			callonce=false;
 		}
 		if(gui.Button(300f,413,363,79,IMAGE_TYPE.BTN_RESTART_NORMAL,IMAGE_TYPE.BTN_RESTART_ACTIVE)){
 			Time.timeScale=1f;

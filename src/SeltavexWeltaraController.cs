@@ -478,6 +478,11 @@ public class SeltavexWeltaraController : MonoBehaviour
     /// </summary>
     public void Idle()
     {
+        // The run starts once loading has handed over to INGAME.
+        if (GameStates.currentState == GAME_STATE.INGAME)
+        {
+            setCurrentStateTo(AKSHAYSTATES.RUNNING);
+        }
     }
 
     /// <summary>
