@@ -71,10 +71,10 @@ public static class Scenes
 		Put("tutorial2", null, Middle, 70, Track);
 		Put("Crate", null, Left, 74, 1.2f);
 		Put("tutorial3", null, Middle, 100, Track);
-		Put("Barrel", null, Left, 130, 1.2f);
-		Put("Spool", null, Middle, 160, 1.2f);
-		Put("Ramps", null, Right, 190, 1.2f);
-		Put("PatterPoint", null, Middle, 220, Track);
+		Put("Barrel", null, Left, 140, 1.2f);
+		Put("Spool", null, Middle, 170, 1.2f);
+		Put("Ramps", null, Right, 200, 1.2f);
+		Put("PatterPoint", null, Middle, 230, Track);
 		Put("winPoint", null, Middle, 400, Track);
 	}
 

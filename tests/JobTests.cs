@@ -110,7 +110,7 @@ public class JobTests
 		Assert.True(Player.transform.position.z < 50);
 
 		Level();
-		Teleport(Scenes.Middle, 212);
+		Teleport(Scenes.Middle, 222);
 		Do("wait 0.5");
 		Assert.Equal(1, Count("Pattern(Clone)"));
 		Assert.Equal(1, Count("RunningEnemy(Clone)"));

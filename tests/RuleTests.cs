@@ -31,9 +31,9 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData(Scenes.Middle, 155f, "")]
-	[InlineData(Scenes.Middle, 155f, "key UpArrow")]
-	[InlineData(Scenes.Right, 185f, "key DownArrow")]
+	[InlineData(Scenes.Middle, 165f, "")]
+	[InlineData(Scenes.Middle, 165f, "key UpArrow")]
+	[InlineData(Scenes.Right, 195f, "key DownArrow")]
 	public void SpoolsAndRampsKillInEveryState(float lane, float z, string key)
 	{
 		Level();
@@ -47,7 +47,7 @@ public class RuleTests
 	public void APatternPointBehindThePlayerSpawnsNothing()
 	{
 		Level();
-		Teleport(Scenes.Middle, 220.5f);
+		Teleport(Scenes.Middle, 230.5f);
 		Do("wait 0.2");
 		Assert.Equal(0, Count("Pattern(Clone)"));
 		Assert.Equal(0, InGameController.SharedInstance.enemycount);
