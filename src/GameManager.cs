@@ -460,6 +460,7 @@ public class GameManager : MonoBehaviour {
 			}else{
 				GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
 			}
+			callonce=false;
 			// The intro movie plays only on the first completed load, because calloncevideo is
 			// never cleared.
 			if(!calloncevideo){
@@ -506,8 +507,8 @@ public class GameManager : MonoBehaviour {
 			GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
 
 		}
-		level2unlocked = true;
-		level3unlocked = true;
+		level2unlocked = PlayerPrefs.HasKey("level2unlocked");
+		level3unlocked = PlayerPrefs.HasKey("level3unlocked");
 		if(level2unlocked){
 			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[11].rect.x,LeanTweenManager.SharedInstance.btnRect[11].rect.y,225,347,IMAGE_TYPE.BTN_30CARDS_NORMAL,IMAGE_TYPE.BTN_30CARDS_ACTIVE)){
 
@@ -564,8 +565,8 @@ public class GameManager : MonoBehaviour {
 		
 		if(MySound.SharedInstance.soundON){
 			// Each toggle flips the flag, mutes or unmutes this object's AudioSource, and hands
-			// the new value to MySound for storage. The back key also triggers this toggle.
-			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[18].rect.x,LeanTweenManager.SharedInstance.btnRect[18].rect.y,246,86,IMAGE_TYPE.BTN_SOUND_ON,IMAGE_TYPE.BTN_SOUND_ON) || isBackKeyPressed ){
+			// the new value to MySound for storage.
+			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[18].rect.x,LeanTweenManager.SharedInstance.btnRect[18].rect.y,246,86,IMAGE_TYPE.BTN_SOUND_ON,IMAGE_TYPE.BTN_SOUND_ON)){
 				MySound.SharedInstance.soundON=false;
 				if(GetComponent<AudioSource>()){
 					GetComponent<AudioSource>().volume=0;
@@ -574,7 +575,7 @@ public class GameManager : MonoBehaviour {
 				MySound.SharedInstance.setSoundMode(MySound.SharedInstance.soundON);
 			}
 		}else{
-			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[18].rect.x,LeanTweenManager.SharedInstance.btnRect[18].rect.y,246,86,IMAGE_TYPE.BTN_SOUND_OFF,IMAGE_TYPE.BTN_SOUND_OFF) || isBackKeyPressed ){
+			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[18].rect.x,LeanTweenManager.SharedInstance.btnRect[18].rect.y,246,86,IMAGE_TYPE.BTN_SOUND_OFF,IMAGE_TYPE.BTN_SOUND_OFF)){
 				MySound.SharedInstance.soundON=true;
 				if(GetComponent<AudioSource>()){
 					GetComponent<AudioSource>().volume=1;
@@ -584,14 +585,14 @@ public class GameManager : MonoBehaviour {
 		}
 		
 		if(MySound.SharedInstance.musicON){
-			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[19].rect.x,LeanTweenManager.SharedInstance.btnRect[19].rect.y,246,86,IMAGE_TYPE.BTN_SOUND_ON,IMAGE_TYPE.BTN_SOUND_ON) || isBackKeyPressed ){
+			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[19].rect.x,LeanTweenManager.SharedInstance.btnRect[19].rect.y,246,86,IMAGE_TYPE.BTN_SOUND_ON,IMAGE_TYPE.BTN_SOUND_ON)){
 				MySound.SharedInstance.musicON=false;
 				
 				MySound.SharedInstance.setMusicMode(MySound.SharedInstance.musicON);
 				BGSound.SharedInstance.stopBgSound();
 			}
 		}else{
-			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[19].rect.x,LeanTweenManager.SharedInstance.btnRect[19].rect.y,246,86,IMAGE_TYPE.BTN_SOUND_OFF,IMAGE_TYPE.BTN_SOUND_OFF) || isBackKeyPressed ){
+			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[19].rect.x,LeanTweenManager.SharedInstance.btnRect[19].rect.y,246,86,IMAGE_TYPE.BTN_SOUND_OFF,IMAGE_TYPE.BTN_SOUND_OFF)){
 				MySound.SharedInstance.musicON=true;
 				
 				MySound.SharedInstance.setMusicMode(MySound.SharedInstance.musicON);
@@ -706,7 +707,6 @@ public class GameManager : MonoBehaviour {
 			calloncead=false;
 			Application.LoadLevel ("MainMenu");
 			GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
-			callonce=false;
 		}
 		if(gui.Button(300f,413,363,79,IMAGE_TYPE.BTN_RESTART_NORMAL,IMAGE_TYPE.BTN_RESTART_ACTIVE)){
 			Time.timeScale=1f;

@@ -51,6 +51,8 @@ public class LeanTweenManager : MonoBehaviour {
 		btnRect[20] = new LTRect(1000, 50, 424, 124);
 		btnRect[21] = new LTRect(555, 640, 119, 75);
 		btnRect[22] = new LTRect(-500, 0, 463, 640);
+		btnRect[23] = new LTRect(480, 560, 75, 75);
+		btnRect[24] = new LTRect(480, 560, 75, 75);
 		// Only the rects named in the matching case move; the others stay at their start values,
 		// and an unknown state moves nothing.
 		switch (currentState) {

@@ -731,8 +731,8 @@ public class SeltavexWeltaraController : MonoBehaviour
             currentlyHittedEnemy = gameObj.gameObject;
             // A running enemy kills the player unless the slide animation's normalized time is
             // between 0.12 and 0.5 at contact. slidingTime is reset to 0 on every state change, so
-            // any state other than sliding counts as a hit.
-            if(slidingTime<0.12f||slidingTime>0.5f)
+            // any state other than sliding counts as a hit. A dead player is not hit again.
+            if(!isDeath && (slidingTime<0.12f||slidingTime>0.5f))
             {
                 
                 //SOUND_CLIP, Transform, boolean
@@ -767,14 +767,14 @@ public class SeltavexWeltaraController : MonoBehaviour
             // Crates and barrels are survived only while jumping with the jump clip under 0.4 of
             // its normalized length. Later in the jump, or in any other state, the player dies.
             // jumpingTime keeps its last value after the jump ends, but the state check covers
-            // that.
-            if (!(jumpingTime < 0.4f && currentState == AKSHAYSTATES.JUMP)) {
+            // that. A dead player does not die again.
+            if (!isDeath && !(jumpingTime < 0.4f && currentState == AKSHAYSTATES.JUMP)) {
                 setCurrentStateTo (AKSHAYSTATES.DEATH);
             }
         }
 
         // Spools and ramps kill in every state, including jump and slide.
-        if(gameObj.name.Contains("Spool")|| gameObj.name.Contains("Ramps"))
+        if(!isDeath && (gameObj.name.Contains("Spool")|| gameObj.name.Contains("Ramps")))
         {
             setCurrentStateTo(AKSHAYSTATES.DEATH);
         }

@@ -46,6 +46,7 @@ public class JobTests
 	public void LevelSelectionLoadsTheLevelAndRequestsAnAd(string button, string scene)
 	{
 		MainMenu();
+		UnlockLevels();
 		Do(MenuPlay, "wait 1");
 		Assert.Equal(1, Reported("interstitial requested"));
 		Do(button);
@@ -73,6 +74,8 @@ public class JobTests
 		Do("wait 0.2");
 		Assert.Equal(GAME_STATE.INGAME, State);
 		Assert.Equal(1f, Time.timeScale);
+		Do("wait 2");
+		Assert.Equal(new Rect(2, 3, 63, 64), LeanTweenManager.SharedInstance.btnRect[15].rect);
 		Manager.setTheLoadingScreen();
 		Do("wait 2.1");
 		Assert.Equal("InGame", Application.loadedLevelName);
@@ -185,8 +188,11 @@ public class JobTests
 		Assert.True(BGSound.SharedInstance.GetComponent<AudioSource>().isPlaying);
 		Do(Privacy);
 		Assert.Equal(1, Reported("URL opened: http://www.privacy-site.example/PrivacyPolicy.pdf"));
-		Do(Back);
+		Do("key Escape");
 		Assert.Equal(GAME_STATE.MAIN_MENU, State);
+		Assert.True(MySound.SharedInstance.soundON);
+		Assert.Equal(1, PlayerPrefs.GetInt("music"));
+		Assert.True(BGSound.SharedInstance.GetComponent<AudioSource>().isPlaying);
 	}
 
 	[Fact]
@@ -231,13 +237,22 @@ public class JobTests
 	[Fact]
 	public void TheWinPointWinsAtOnceAndUnlocksLevelTwo()
 	{
-		Level();
+		MainMenu();
+		PlayerPrefs.SetInt("tutorial", 2);
+		Do(MenuPlay, "wait 1", Level2, Level3);
+		Assert.Equal(GAME_STATE.LEVELSELECTION, State);
+		Assert.Equal(2, Engine.drawn.Count(d => d.Key.name == "TEXT_LOCK"));
+		Do(Level1, "wait 2.2");
 		Teleport(Scenes.Middle, 395);
 		Do("wait 0.2");
 		Assert.Equal(GAME_STATE.GAMEDECISION, State);
 		Assert.True(Drew("TEXT_YOUWIN"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(PlayerPrefs.HasKey("level2unlocked"));
+		Do(ResultMainMenu, "wait 3.5", MenuPlay, "wait 1");
+		Assert.Equal(1, Engine.drawn.Count(d => d.Key.name == "TEXT_LOCK"));
+		Do(Level2);
+		Assert.Equal("Level2", Application.loadedLevelName);
 
 		Game.Boot();
 		PlayerPrefs.SetInt("level2unlocked", 3);

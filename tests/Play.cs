@@ -40,7 +40,15 @@ static class Play
 	{
 		MainMenu();
 		if (!tutorial) PlayerPrefs.SetInt("tutorial", 2);
+		if (levelButton != Level1) UnlockLevels();
 		Do(MenuPlay, "wait 1", levelButton, "wait 2.1", "wait 0.1");
+	}
+
+	/// <summary>Stores both unlocks, as wins would.</summary>
+	public static void UnlockLevels()
+	{
+		PlayerPrefs.SetInt("level2unlocked", 3);
+		PlayerPrefs.SetInt("level3unlocked", 3);
 	}
 
 	/// <summary>Puts the running player at (x, 0, z), as if it had run there.</summary>

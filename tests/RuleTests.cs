@@ -94,6 +94,15 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void TheGrenadeButtonsSlideIn()
+	{
+		Game.Boot();
+		LeanTweenManager.SharedInstance.LeanTweens("SHOW_GRENADE");
+		Do("wait 0.3");
+		Assert.Equal(new Rect(555, 510, 75, 75), LeanTweenManager.SharedInstance.btnRect[24].rect);
+	}
+
+	[Fact]
 	public void PreviousStateIsTheOneBeforeTheLastSwitch()
 	{
 		GameStates.SetCurrent_State_TO(GAME_STATE.PAUSEMENU);
