@@ -507,8 +507,6 @@ public class GameManager : MonoBehaviour {
 			GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
 
 		}
-		level2unlocked = PlayerPrefs.HasKey("level2unlocked");
-		level3unlocked = PlayerPrefs.HasKey("level3unlocked");
 		if(level2unlocked){
 			if(gui.Button(LeanTweenManager.SharedInstance.btnRect[11].rect.x,LeanTweenManager.SharedInstance.btnRect[11].rect.y,225,347,IMAGE_TYPE.BTN_30CARDS_NORMAL,IMAGE_TYPE.BTN_30CARDS_ACTIVE)){
 

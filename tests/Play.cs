@@ -44,11 +44,11 @@ static class Play
 		Do(MenuPlay, "wait 1", levelButton, "wait 2.1", "wait 0.1");
 	}
 
-	/// <summary>Stores both unlocks, as wins would.</summary>
+	/// <summary>Unlocks levels 2 and 3, as stored unlocks read at start would.</summary>
 	public static void UnlockLevels()
 	{
-		PlayerPrefs.SetInt("level2unlocked", 3);
-		PlayerPrefs.SetInt("level3unlocked", 3);
+		Manager.level2unlocked = true;
+		Manager.level3unlocked = true;
 	}
 
 	/// <summary>Puts the running player at (x, 0, z), as if it had run there.</summary>
