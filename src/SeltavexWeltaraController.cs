@@ -497,9 +497,7 @@ public class SeltavexWeltaraController : MonoBehaviour
             transform.Translate(transform.forward * 0.4f, Space.Self);
         }
 
-        float _currentTimeOfAnimation = getcurrentTimeOfAnim("jump");
-        
-        jumpingTime = _currentTimeOfAnimation;
+        jumpingTime = getcurrentTimeOfAnim("jump");
         // Jump and slide end when the clip stops playing. The clip plays at the speed set in
         // setCurrentStateTo, for example 1.5 times for a jump.
         if (!GetComponent<Animation>().isPlaying)
@@ -540,12 +538,11 @@ public class SeltavexWeltaraController : MonoBehaviour
         {
             transform.Translate(transform.forward * 0.4f, Space.Self);
         }
-        float _currentTimeOfAnimation = getcurrentTimeOfAnim("sliding");
-        slidingTime = _currentTimeOfAnimation;
+        slidingTime = getcurrentTimeOfAnim("sliding");
         // This is the same 0.12 to 0.5 window the enemy trigger checks. Inside it, the remembered
         // enemy is knocked over once per slide, and callonceAnimation blocks repeats until the
         // slide ends.
-        if (_currentTimeOfAnimation > 0.12f && _currentTimeOfAnimation < 0.5f)
+        if (slidingTime > 0.12f && slidingTime < 0.5f)
         {
             if (!callonceAnimation && currentlyHittedEnemy!=null)
            {
