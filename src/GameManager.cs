@@ -718,9 +718,7 @@ public class GameManager : MonoBehaviour {
 		
 		// This runs on every pass, but it writes only when the current score beats the stored
 		// best. Equal scores are left alone.
-		int hs = PlayerPrefs.GetInt("highscore");
-		if(hs<score){
-			hs = score;
+		if(PlayerPrefs.GetInt("highscore")<score){
 			PlayerPrefs.SetInt("highscore",score);
 		}
 	
