@@ -29,7 +29,7 @@ public class GameManager : MonoBehaviour {
 	public int selectedLevelNo;
 	public bool isGamePaused;
 	public bool istutorial;
-	public bool istutorialDone;
+	public bool istutorialMode;
 	float xposmove = 0f;
 	float yposmove = 0f;
 	float yposmove1 = 0f;

@@ -183,19 +183,19 @@ public class SeltavexWeltaraController : MonoBehaviour
         // again.
         GameManager.SharedInstance.isGamePaused = true;
 
-        // The "tutorial" key is absent only on the very first play. Then istutorialDone is set
+        // The "tutorial" key is absent only on the very first play. Then istutorialMode is set
         // true, which arms the tutorial triggers and the tutorial branches of the input code.
         // Every later play sets it false and plays normally.
         if (!PlayerPrefs.HasKey("tutorial"))
         {
 
             PlayerPrefs.SetInt("tutorial", 2);
-            GameManager.SharedInstance.istutorialDone = true;
+            GameManager.SharedInstance.istutorialMode = true;
         }
         else
         {
 
-            GameManager.SharedInstance.istutorialDone = false;
+            GameManager.SharedInstance.istutorialMode = false;
         }
     }
 
@@ -224,7 +224,7 @@ public class SeltavexWeltaraController : MonoBehaviour
 
                 // Right lane changes only happen outside tutorial mode. In tutorial mode the touch
                 // flag is left set.
-                if(!GameManager.SharedInstance.istutorialDone)
+                if(!GameManager.SharedInstance.istutorialMode)
                  {
                 if (currentState == AKSHAYSTATES.RUNNING)
                     {
@@ -256,7 +256,7 @@ public class SeltavexWeltaraController : MonoBehaviour
             if (!changinglaneinProgress && !iscameraMoving && !isDeath)
             {
 
-                if (GameManager.SharedInstance.istutorialDone)
+                if (GameManager.SharedInstance.istutorialMode)
                 {
                     if (currentState == AKSHAYSTATES.RUNNING)
                     {
@@ -333,16 +333,16 @@ public class SeltavexWeltaraController : MonoBehaviour
             if (!changinglaneinProgress && !iscameraMoving && !isDeath)
             {
 
-                if(GameManager.SharedInstance.istutorialDone)
+                if(GameManager.SharedInstance.istutorialMode)
                 {
-                    // Step 3 is the last one. Clearing it also sets istutorialDone false, so all
+                    // Step 3 is the last one. Clearing it also sets istutorialMode false, so all
                     // later input takes the normal branches.
                     if (GameManager.SharedInstance.tutorialNo==3 && GameManager.SharedInstance.istutorial)
                     {
                     GameManager.SharedInstance.istutorial = false;
                     GameManager.SharedInstance.isGamePaused = false;
                     GameManager.SharedInstance.tutorialNo = 0;
-                    GameManager.SharedInstance.istutorialDone = false;
+                    GameManager.SharedInstance.istutorialMode = false;
                     setCurrentStateTo(AKSHAYSTATES.SLIDING);
                     }
 
@@ -362,7 +362,7 @@ public class SeltavexWeltaraController : MonoBehaviour
             if (!changinglaneinProgress && !iscameraMoving && !isDeath)
             {
 
-                if (GameManager.SharedInstance.istutorialDone)
+                if (GameManager.SharedInstance.istutorialMode)
                 {
                     // In tutorial mode, up acts only for pending step 2. Other up presses are
                     // consumed without effect.
@@ -681,7 +681,7 @@ public class SeltavexWeltaraController : MonoBehaviour
         // down) will release it.
         if (gameObj.name == "tutorial1")
         {
-            if (GameManager.SharedInstance.istutorialDone)
+            if (GameManager.SharedInstance.istutorialMode)
             {
                 if (gameObj.transform.position.z > transform.position.z)
                 {
@@ -695,7 +695,7 @@ public class SeltavexWeltaraController : MonoBehaviour
 
         if (gameObj.name == "tutorial2")
         {
-            if (GameManager.SharedInstance.istutorialDone)
+            if (GameManager.SharedInstance.istutorialMode)
             {
                 if (gameObj.transform.position.z > transform.position.z)
                 {
@@ -708,7 +708,7 @@ public class SeltavexWeltaraController : MonoBehaviour
 
         if (gameObj.name == "tutorial3")
         {
-            if (GameManager.SharedInstance.istutorialDone)
+            if (GameManager.SharedInstance.istutorialMode)
             {
                 if (gameObj.transform.position.z > transform.position.z)
                 {

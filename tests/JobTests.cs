@@ -136,7 +136,7 @@ public class JobTests
 		Assert.Equal(3, Manager.tutorialNo);
 		Assert.True(Drew("TEXT_SWIPEDOWN"));
 		Do("key DownArrow", "wait 0.5");
-		Assert.False(Manager.istutorialDone);
+		Assert.False(Manager.istutorialMode);
 		Assert.Equal(0, Manager.tutorialNo);
 		Assert.False(Player.isDeath);
 		Assert.True(Player.transform.position.z > 105);
