@@ -742,7 +742,7 @@ public class SeltavexWeltaraController : MonoBehaviour
 
         #region youwincheck
 
-        // A win is decided at once. The level2 flag is saved and time is frozen, so no later
+        // A win is decided at once. The next level's flag is saved and time is frozen, so no later
         // trigger on this frame's path moves the player.
         if (gameObj.name.Contains("winPoint"))
         {
@@ -751,6 +751,11 @@ public class SeltavexWeltaraController : MonoBehaviour
                     PlayerPrefs.SetInt("level2unlocked", 3);
 
                     GameManager.SharedInstance.level2unlocked = true;
+                    if (GameManager.SharedInstance.selectedLevelNo == 2)
+                    {
+                        PlayerPrefs.SetInt("level3unlocked", 3);
+                        GameManager.SharedInstance.level3unlocked = true;
+                    }
                     GameManager.SharedInstance.isYouWin = true;
                     GameManager.SharedInstance.isGamePaused = true;
                     Time.timeScale = 0;

@@ -235,7 +235,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void TheWinPointWinsAtOnceAndUnlocksLevelTwo()
+	public void TheWinPointWinsAtOnceAndUnlocksTheNextLevel()
 	{
 		MainMenu();
 		PlayerPrefs.SetInt("tutorial", 2);
@@ -249,10 +249,19 @@ public class JobTests
 		Assert.True(Drew("TEXT_YOUWIN"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(PlayerPrefs.HasKey("level2unlocked"));
+		Assert.False(PlayerPrefs.HasKey("level3unlocked"));
 		Do(ResultMainMenu, "wait 3.5", MenuPlay, "wait 1");
 		Assert.Equal(1, Engine.drawn.Count(d => d.Key.name == "TEXT_LOCK"));
 		Do(Level2);
 		Assert.Equal("Level2", Application.loadedLevelName);
+		Do("wait 2.2");
+		Teleport(Scenes.Middle, 395);
+		Do("wait 0.2");
+		Assert.True(PlayerPrefs.HasKey("level3unlocked"));
+		Do(ResultMainMenu, "wait 3.5", MenuPlay, "wait 1");
+		Assert.Equal(0, Engine.drawn.Count(d => d.Key.name == "TEXT_LOCK"));
+		Do(Level3);
+		Assert.Equal("Level3", Application.loadedLevelName);
 
 		Game.Boot();
 		PlayerPrefs.SetInt("level2unlocked", 3);
